@@ -189,16 +189,12 @@ namespace DirectShowLib
 			char subAddress,
 			char value);
 
-		/// <summary>
-		/// The value parameter is passed in, not out, so this signature gives no way to receive the
-		/// byte that was read.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return: MarshalAs(UnmanagedType.I4)]
 		int ReadIICByte (
 			char deviceAddress,
 			char subAddress,
-			char value);
+			out char value);
 
 		[MethodImpl(MethodImplOptions.PreserveSig)]
 		[return: MarshalAs(UnmanagedType.I4)]
