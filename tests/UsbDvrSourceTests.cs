@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using DirectShowLib;
 using Xunit;
 
 namespace DirectShowLib.Tests
